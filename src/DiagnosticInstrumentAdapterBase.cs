@@ -209,6 +209,22 @@ namespace torneTec.Visualization.Instruments.Adapter
             }
         }
 
+
+        /// <summary>
+        /// Is called, if the global header caption font changes, and once when the instrument is created.
+        /// Applies the global header caption font to the caption cell of the injected header control.
+        /// </summary>
+        protected void GlobalProperties_GlobalHeaderCaptionFontChanged()
+        {
+            ITextCell? textCell = HeaderCaptionCell;
+            // A header without a text caption cell is left unchanged.
+            if (textCell != null)
+            {
+                textCell.Design.Font = GlobalProperties.HeaderCaptionFont;
+                this.Invalidate();
+            }
+        }
+
         #endregion
     }
 }
