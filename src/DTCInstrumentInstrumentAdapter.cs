@@ -1313,7 +1313,7 @@ namespace torneTec.Visualization.Instruments.Adapter
                 // wrapper, so the loop repeats until it reaches zero and the native component is
                 // released at once rather than when the garbage collector finalizes the wrapper.
                 // Once rcw is null, a repeated Dispose skips this block.
-                int i = System.Runtime.InteropServices.Marshal.ReleaseComObject(rcw);
+                int i = System.Runtime.InteropServices.Marshal.IsComObject(rcw) ? System.Runtime.InteropServices.Marshal.ReleaseComObject(rcw) : 0;
                 while (i > 0)
                     i = System.Runtime.InteropServices.Marshal.ReleaseComObject(rcw);
                 rcw = null;

@@ -65,7 +65,7 @@ namespace torneTec.Visualization.Instruments.Adapter
             // second Dispose does nothing.
             if (RCW != null)
             {
-                while (Marshal.ReleaseComObject(RCW) > 0) ;
+                while (Marshal.IsComObject(RCW) && Marshal.ReleaseComObject(RCW) > 0) ;
                 RCW = null;
             }
             GC.SuppressFinalize(this);

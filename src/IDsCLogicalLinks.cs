@@ -57,7 +57,7 @@ namespace torneTec.Visualization.Instruments.Adapter
 
         public virtual void Dispose()
         {
-            while (Marshal.ReleaseComObject(RCW) > 0) ;
+            while (Marshal.IsComObject(RCW) && Marshal.ReleaseComObject(RCW) > 0) ;
             // Item wrappers are released after the collection's own COM object has been fully
             // released.
             foreach (IDsCLogicalLink i in this.LogicalLinks)

@@ -1393,7 +1393,7 @@ namespace torneTec.Visualization.Instruments.Adapter
         }
         if (this.rcw_ != null)
         {
-          Int32 cnt = System.Runtime.InteropServices.Marshal.ReleaseComObject(this.rcw_);
+          Int32 cnt = System.Runtime.InteropServices.Marshal.IsComObject(this.rcw_) ? System.Runtime.InteropServices.Marshal.ReleaseComObject(this.rcw_) : 0;
           while (cnt > 0)
           {
             cnt = System.Runtime.InteropServices.Marshal.ReleaseComObject(this.rcw_);

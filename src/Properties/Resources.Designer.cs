@@ -400,7 +400,7 @@ namespace torneTec.Visualization.Instruments.Adapter.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Diagnostic Instrument.
+        ///   Looks up a localized string similar to Fault Memory Instrument.
         /// </summary>
         internal static string INSTRUMENT_DISPLAYNAME_DTCInstrumentInstrumentAdapter {
             get {
@@ -409,7 +409,7 @@ namespace torneTec.Visualization.Instruments.Adapter.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Fault Memory Instrument.
+        ///   Looks up a localized string similar to Diagnostic Instrument.
         /// </summary>
         internal static string INSTRUMENT_DISPLAYNAME_UniversalDiagnosticInstrumentInstrumentAdapter {
             get {
