@@ -6,10 +6,12 @@ using torneTec.Visualization.Instruments.Header;
 using torneTec.Visualization.Layouter;
 using Xunit;
 
-// The global instrument settings are one object for the whole host, so tests run one at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
-/// <summary>Does the host's part for a test, and puts the global settings back afterwards.</summary>
+/// <summary>
+/// Does the host's part for a test, and puts the global settings back afterwards. The global
+/// instrument settings are one object for the whole host, so all tests are in one collection and
+/// run one at a time, on the runner's worker (MTA) threads.
+/// </summary>
+[Collection("Host")]
 public abstract class Host : IDisposable
 {
     protected static readonly GlobalInstrumentProperties Global = GlobalInstrumentProperties.Instance;
