@@ -15,12 +15,7 @@ namespace torneTec.Visualization.PropertyGrid
         /// <summary>The text of a key in the named resources of the named assembly, else the key.</summary>
         public static string Get(string key, string baseName, string assemblyName)
         {
-            return Get(key, new ResourceManager(baseName, Assembly.Load(assemblyName)));
-        }
-
-        public static string Get(string key, ResourceManager resources)
-        {
-            return resources.GetString(key) ?? key;
+            return new ResourceManager(baseName, Assembly.Load(assemblyName)).GetString(key) ?? key;
         }
     }
 
