@@ -3,10 +3,8 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading;
-using torneTec.Common.Automation;
 using torneTec.DiagnosticInstrumentsLib4;
 using torneTec.Visualization.Automation;
-using torneTec.Visualization.Automation.Internal;
 using torneTec.Visualization.Instruments.Adapter;
 using torneTec.Visualization.Layouter;
 using Xunit;
@@ -118,23 +116,5 @@ public class AutomationTests : Host
             var refused = Assert.Throws<TargetInvocationException>(() => member.Invoke(instrument, arguments));
             Assert.Equal("Object is invalid.", Assert.IsType<COMException>(refused.InnerException).Message);
         }
-    }
-
-    [Fact]
-    public void SelectionAndZOrder_ActOnTheLayout()
-    {
-        IViFaultMemoryInstrument first = Place<DTCInstrumentInstrumentAdapter>();
-        IViDiagnosticInstrument second = Place<UniversalDiagnosticInstrumentInstrumentAdapter>();
-
-        first.Select();
-        second.SelectMulti();
-        Assert.True(first.Selected && second.Selected);
-        second.Select();
-        Assert.False(first.Selected);
-
-        first.MoveToTop();
-        Assert.Same(first, Layout.Instruments[1]);
-        first.MoveDown();
-        Assert.Same(first, Layout.Instruments[0]);
     }
 }

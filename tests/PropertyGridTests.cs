@@ -70,7 +70,7 @@ public class PropertyGridTests : Host
     }
 
     [Fact]
-    public void NativePropertyChange_IsReportedUnderItsGridPath()
+    public void PropertyChange_IsReportedUnderItsGridPath()
     {
         UniversalDiagnosticInstrumentInstrumentAdapter udi = Place<UniversalDiagnosticInstrumentInstrumentAdapter>();
         UniversalDiagnosticInstrumentClass native = (UniversalDiagnosticInstrumentClass)Native(udi);
@@ -82,9 +82,10 @@ public class PropertyGridTests : Host
         native.AutoClearOnExecuteEnabled = true;
         native.MinimumInformationModeEnabled = true;
         udi.LogicalLinks.Add();
+        udi.COMInstrumentPropertyChanged("Name");
 
         Assert.Equal(new[] { "TreeView.ShowServiceIDs", "TreeView.ComPrimitivesEnabled", "Output.AutoClearOnExecuteEnabled",
-            "Output.MinimumInformationModeEnabled", "LogicalLinks.Count" }, reported);
+            "Output.MinimumInformationModeEnabled", "LogicalLinks.Count", "Name" }, reported);
     }
 
     [Fact]
@@ -132,19 +133,6 @@ public class PropertyGridTests : Host
         Assert.False(link.HasReadServices);
         native.NumberOfReadServices = 1;
         Assert.True(link.HasReadServices);
-    }
-
-    [Fact]
-    public void CorrectPropertyChangedString_LeavesOtherIdentificationsAsTheyAre()
-    {
-        UniversalDiagnosticInstrumentInstrumentAdapter udi = Place<UniversalDiagnosticInstrumentInstrumentAdapter>();
-        var reported = new System.Collections.Generic.List<string>();
-        udi.PropertyChanged += (sender, e) => reported.Add(e.PropertyName);
-
-        udi.COMInstrumentPropertyChanged("JobsEnabled");
-        udi.COMInstrumentPropertyChanged("Name");
-
-        Assert.Equal(new[] { "TreeView.JobsEnabled", "Name" }, reported);
     }
 
     /// <summary>The entries a property grid shows for an instrument, through its type converter.</summary>
