@@ -32,9 +32,8 @@ namespace torneTec.Visualization.Instruments.Adapter
             {
                 helper.ConfigureLogicalLink();
             }
-            // Returning null leaves no value to store back; the helper only starts configuration
-            // and holds no state.
-            return null;
+            // The helper is returned unchanged, so the grid keeps it for later edits.
+            return value;
         }
         #endregion
     }

@@ -38,7 +38,8 @@ public class PropertyGridTests : Host
         Assert.True(link.HasReadServices);
         UITypeEditor editor = (UITypeEditor)configure.GetEditor(typeof(UITypeEditor));
         Assert.Equal(UITypeEditorEditStyle.Modal, editor.GetEditStyle(null));
-        editor.EditValue(null, null, configure.GetValue(link));
+        object helper = configure.GetValue(link);
+        Assert.Same(helper, editor.EditValue(null, null, helper));
         Assert.True(nativeLink.ConfigurationOpened);
     }
 
