@@ -31,10 +31,9 @@ namespace torneTec.Visualization.Instruments.Adapter
         IViLogicalLink IViLogicalLinks.Item(int index)
         {
             // Every lookup creates and records a new wrapper, so reading the same index twice
-            // gives two wrappers and the list grows with each access until Dispose.
-            IDsCLogicalLink logicalLink = new IDsCLogicalLink(this.RCW.Item((object)index));
-            this.LogicalLinks.Add(logicalLink);
-            return logicalLink;
+            // gives two wrappers and the list grows with each access until Dispose. The virtual
+            // overload runs, so derived collections return their own item type.
+            return this.Item((object)index);
         }
 
 
