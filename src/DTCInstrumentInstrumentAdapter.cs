@@ -1235,6 +1235,8 @@ namespace torneTec.Visualization.Instruments.Adapter
         protected override void OnStartDeleting()
         {
             base.OnStartDeleting();
+            GlobalProperties.InstrumentHeaderVisibleChanged -= GlobalProperties_GlobalInstrumentHeaderVisibleChanged;
+            GlobalProperties.GlobalHeaderCaptionFontChanged -= GlobalProperties_GlobalHeaderCaptionFontChanged;
 
             // Clearing the override interface before Dispose releases the native component keeps
             // later calls from going through the override into a released RCW. After this point

@@ -1450,6 +1450,8 @@ namespace torneTec.Visualization.Instruments.Adapter
       protected override void OnStartDeleting()
       {
         base.OnStartDeleting();
+        this.GlobalProperties.InstrumentHeaderVisibleChanged -= new OnEnabledStateChanged(GlobalProperties_GlobalInstrumentHeaderVisibleChanged);
+        this.GlobalProperties.GlobalHeaderCaptionFontChanged -= new OnPropertyChanged(GlobalProperties_GlobalHeaderCaptionFontChanged);
         SetOverrideInterface((IBaseControlOverridesDiagnostic)null);
         Dispose();
       }
