@@ -1126,7 +1126,7 @@ namespace torneTec.Visualization.Instruments.Adapter
                 // A null native collection is reported as null, and no wrapper is cached in that
                 // case. Once a wrapper exists it is reused for every later call, so all callers
                 // share one instance.
-                if (rcw.LogicalLinks == null) return (IDsDTCLogicalLinks)null;
+                if (rcw.LogicalLinks == null) return null;
                 if (objLogicalLinks == null)
                     objLogicalLinks = new IDsDTCLogicalLinks(rcw.LogicalLinks);
                 return objLogicalLinks;

@@ -152,7 +152,7 @@ namespace torneTec.Visualization.Instruments.Adapter
             base.OnActiveStateChanged(sender, e);
             // The header is cast without a null check, so an IHeaderAccess whose Header is not an
             // InstrumentHeader throws here.
-            if (this as IHeaderAccess is IHeaderAccess headerAccess)
+            if (this is IHeaderAccess headerAccess)
             {
                 (headerAccess.Header as InstrumentHeader).HeaderActive = this.IsActive;
             }

@@ -677,7 +677,7 @@ namespace torneTec.Visualization.Instruments.Adapter
       [PropertyGrid.LocalizableDisplayName("DISPLAY_NAME_UniversalDiagnosticInstrumentInstrumentAdapter_LogicalLinks", "torneTec.Visualization.Instruments.Adapter.Properties.Resources", "DiagnosticInstrumentsAdapter")]
       [HelpIDAttribute(503345155)]
       [PropertyGrid.SortOrder(300)]
-      [PropertyGrid.LocalizableCategory("CATEGORY_DIAGNOSTICSINSTRUMENT", "torneTec.Visualization.Instruments.Adapter.Properties.Resources", "DiagnosticInstrumentsAdapter", (Int32) 300)]
+      [PropertyGrid.LocalizableCategory("CATEGORY_DIAGNOSTICSINSTRUMENT", "torneTec.Visualization.Instruments.Adapter.Properties.Resources", "DiagnosticInstrumentsAdapter", 300)]
       public IDsCLogicalLinks LogicalLinks
       {
         get
@@ -1452,7 +1452,7 @@ namespace torneTec.Visualization.Instruments.Adapter
         base.OnStartDeleting();
         this.GlobalProperties.InstrumentHeaderVisibleChanged -= new OnEnabledStateChanged(GlobalProperties_GlobalInstrumentHeaderVisibleChanged);
         this.GlobalProperties.GlobalHeaderCaptionFontChanged -= new OnPropertyChanged(GlobalProperties_GlobalHeaderCaptionFontChanged);
-        SetOverrideInterface((IBaseControlOverridesDiagnostic)null);
+        SetOverrideInterface(null);
         Dispose();
       }
 
@@ -1530,7 +1530,7 @@ namespace torneTec.Visualization.Instruments.Adapter
       [PropertyGrid.LocalizableDescription("DESCRIPTION_UniversalDiagnosticInstrumentInstrumentAdapter_Output", "torneTec.Visualization.Instruments.Adapter.Properties.Resources", "DiagnosticInstrumentsAdapter")]
       [PropertyGrid.LocalizableDisplayName("DISPLAY_NAME_UniversalDiagnosticInstrumentInstrumentAdapter_Output", "torneTec.Visualization.Instruments.Adapter.Properties.Resources", "DiagnosticInstrumentsAdapter")]
       [PropertyGrid.SortOrder(100)]
-      [PropertyGrid.LocalizableCategory("CATEGORY_DIAGNOSTICSINSTRUMENT", "torneTec.Visualization.Instruments.Adapter.Properties.Resources", "DiagnosticInstrumentsAdapter", (Int32) 200)]
+      [PropertyGrid.LocalizableCategory("CATEGORY_DIAGNOSTICSINSTRUMENT", "torneTec.Visualization.Instruments.Adapter.Properties.Resources", "DiagnosticInstrumentsAdapter", 200)]
       public Output Output
       {
         get
@@ -1543,7 +1543,7 @@ namespace torneTec.Visualization.Instruments.Adapter
       [PropertyGrid.LocalizableDescription("DESCRIPTION_UniversalDiagnosticInstrumentInstrumentAdapter_TreeView", "torneTec.Visualization.Instruments.Adapter.Properties.Resources", "DiagnosticInstrumentsAdapter")]
       [PropertyGrid.LocalizableDisplayName("DISPLAY_NAME_UniversalDiagnosticInstrumentInstrumentAdapter_TreeView", "torneTec.Visualization.Instruments.Adapter.Properties.Resources", "DiagnosticInstrumentsAdapter")]
       [PropertyGrid.SortOrder(200)]
-      [PropertyGrid.LocalizableCategory("CATEGORY_DIAGNOSTICSINSTRUMENT", "torneTec.Visualization.Instruments.Adapter.Properties.Resources", "DiagnosticInstrumentsAdapter", (Int32) 200)]
+      [PropertyGrid.LocalizableCategory("CATEGORY_DIAGNOSTICSINSTRUMENT", "torneTec.Visualization.Instruments.Adapter.Properties.Resources", "DiagnosticInstrumentsAdapter", 200)]
       public TreeView TreeView
       {
         get
