@@ -10,7 +10,7 @@ using torneTec.Visualization.Layouter;
 using Xunit;
 
 /// <summary>
-/// Jobs 6, 7 and 10: automation of both instruments and deleting them. The tests call from their
+/// Automation of both instruments, and deleting them. The tests call from their
 /// own (MTA) thread, so every call is re-dispatched to an STA thread as a COM call would be.
 /// </summary>
 public class AutomationTests : Host

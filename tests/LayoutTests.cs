@@ -9,7 +9,7 @@ using torneTec.Visualization.Instruments.Adapter;
 using torneTec.Visualization.Layouter;
 using Xunit;
 
-/// <summary>Jobs 9 and 11: saving and loading a layout; help and menus.</summary>
+/// <summary>Saving and loading a layout; help and menus.</summary>
 public class LayoutTests : Host
 {
     [Fact]

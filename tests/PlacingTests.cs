@@ -8,7 +8,7 @@ using torneTec.Visualization.Instruments.Header;
 using torneTec.Visualization.Layouter;
 using Xunit;
 
-/// <summary>Jobs 1 to 3: the toolbox, and placing each instrument in a layout.</summary>
+/// <summary>The toolbox, and placing each instrument in a layout.</summary>
 public class PlacingTests : Host
 {
     [Fact]

@@ -6,7 +6,7 @@ using torneTec.Visualization.Instruments.Adapter;
 using IDsCLogicalLink = torneTec.Visualization.Instruments.Adapter.IDsCLogicalLink;
 using Xunit;
 
-/// <summary>Jobs 4, 5 and 8: the instruments in the property grid, and changes of the link list.</summary>
+/// <summary>The instruments in the property grid, and changes of the link list.</summary>
 public class PropertyGridTests : Host
 {
     [Fact]
