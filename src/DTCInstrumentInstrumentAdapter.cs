@@ -1342,7 +1342,7 @@ namespace torneTec.Visualization.Instruments.Adapter
             return base.ToString();
         }
         #endregion
-        #region Private memebers
+        #region Private members
         // Mirrors the global header visibility setting onto this instrument's header and then
         // invalidates the instrument, so the change appears without waiting for another repaint.
         private void GlobalProperties_GlobalInstrumentHeaderVisibleChanged(bool newValue)

@@ -59,9 +59,9 @@ namespace torneTec.Visualization.Instruments.Adapter
             while (Marshal.IsComObject(RCW) && Marshal.ReleaseComObject(RCW) > 0) ;
             // Item wrappers are released after the collection's own COM object has been fully
             // released.
-            foreach (IDsCLogicalLink i in this.LogicalLinks)
+            foreach (IDsCLogicalLink logicalLink in this.LogicalLinks)
             {
-                i.Dispose();
+                logicalLink.Dispose();
             }
             this.LogicalLinks.Clear();
             GC.SuppressFinalize(this);
